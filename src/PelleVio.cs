@@ -1,5 +1,6 @@
 using FenmeFen.API;
 using FenmeFen.API.AdsService;
+using FenmeFen.API.Dummy;
 using FenmeFen.API.iOS;
 using System;
 using UnityEngine;
@@ -124,6 +125,7 @@ namespace FenmeFen
             // match the object created above; renaming one without the other would leave every
             // handler in the native calls region unreachable.
             shared.sharedConfigurator.setEventObjectName(singletonContainer.name);
+            shared.sharedConfigurator.setSDKEnvironment(PelleVioSettingsBase.Instance.GetEnvironment());
 
             // The value is never read; the line only makes the iOS RemoteNotification type
             // referenced from script code.
@@ -131,27 +133,27 @@ namespace FenmeFen
         }
 
         /// <summary>
-        /// Each factory returns the iOS implementation unconditionally; no other platform is
-        /// selected here.
+        /// Each factory returns the Dummy implementation in the editor, where it plays the host,
+        /// and the iOS implementation otherwise.
         /// </summary>
         private static ISharedConfigurator GetSharedConfigurator()
         {
-            return new SharedConfiguratorIOS();
+            return Application.isEditor ? new SharedConfiguratorDummy() : new SharedConfiguratorIOS();
         }
 
         private static IGamePreparationManagerExtended GetGamePreparationManager()
         {
-            return new GamePreparationManagerIOS();
+            return Application.isEditor ? new GamePreparationManagerDummy() : new GamePreparationManagerIOS();
         }
 
         private static IGamePlayManagerExtended GetGamePlayManager()
         {
-            return new GamePlayManagerIOS();
+            return Application.isEditor ? new GamePlayManagerDummy() : new GamePlayManagerIOS();
         }
 
         private static IPushManager GetPushManager()
         {
-            return new PushManagerIOS();
+            return Application.isEditor ? new PushManagerDummy() : new PushManagerIOS();
         }
 
         /// <summary>

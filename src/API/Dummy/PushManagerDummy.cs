@@ -11,8 +11,7 @@ namespace FenmeFen.API.Dummy
 
 		public void handlePushNotificationInfo(string pushData)
 		{
-			// The payload is not included in this log line.
-			PelleVio.Log("PushManager::handlePushNotificationInfo(url = )", LogLevel.Verbose);
+			PelleVio.Log("PushManager::handlePushNotificationInfo(pushData = " + pushData + ")", LogLevel.Verbose);
 		}
 
 		public void setFCMToken(string token)
