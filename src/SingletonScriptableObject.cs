@@ -18,12 +18,10 @@ namespace FenmeFen
 			{
 				if (!s_Instance)
 				{                    
-					Object[] _LoadedInstances = null;
-
 					// Loading all resources first lets FindObjectsOfTypeAll see assets not yet in
 					// memory.
 					Resources.LoadAll<T>(string.Empty);
-					_LoadedInstances = Resources.FindObjectsOfTypeAll<T>();
+					T[] _LoadedInstances = Resources.FindObjectsOfTypeAll<T>();
 
 					// Zero or several assets only log an error; the getter still returns a value.
 					if (_LoadedInstances.Length == 0)
@@ -38,7 +36,7 @@ namespace FenmeFen
 
 					// With no asset found, a fresh in-memory instance is made, so callers never
 					// get null.
-					s_Instance = (_LoadedInstances.Length > 0) ? (T)_LoadedInstances[0] : CreateInstance<T>();                    
+					s_Instance = (_LoadedInstances.Length > 0) ? _LoadedInstances[0] : CreateInstance<T>();                    
 				}
 
 				return s_Instance;
