@@ -91,7 +91,7 @@ namespace FenmeFen
         /// <summary>
         /// Created with the field, so adsManager is never null even before InitSingleton runs.
         /// </summary>
-        private API.AdsService.EAZAdsService adsService = new API.AdsService.EAZAdsService();
+        private EAZAdsService adsService = new EAZAdsService();
 
         /// <summary>
         /// Callers get the narrower public interface; the extended one holding the delegate
