@@ -8,7 +8,7 @@ namespace FenmeFen.API
     {
         private EAZGamePlayDelegate gamePlayDelegate;
 
-        #region IGamePlayManager
+        #region IEAZGamePlayManager
         public abstract void didStartPlaying();
 
         public abstract void finishPlayingWithFinalScore(long finalScore);
